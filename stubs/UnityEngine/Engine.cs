@@ -56,6 +56,7 @@ namespace UnityEngine
 			build();
 			building = false;
 			Scene = scene;
+			Drawn.Clear();
 			Wake();
 		}
 
