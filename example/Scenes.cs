@@ -24,13 +24,12 @@ public static class Scenes
 
 	static T Add<T>(string name) where T : Component { return new GameObject(name).AddComponent<T>(); }
 
-	/// <summary>A child object, placed at an offset in its parent's frame.</summary>
+	/// <summary>A child object at an offset in its parent's frame.</summary>
 	static GameObject Part(GameObject parent, string name, Vector3 offset)
 	{
 		GameObject part = new GameObject(name);
 		part.transform.parent = parent.transform;
-		part.transform.position = parent.transform.TransformPoint(offset);
-		part.transform.rotation = parent.transform.rotation;
+		part.transform.localPosition = offset;
 		return part;
 	}
 
@@ -124,6 +123,7 @@ public static class Scenes
 		{
 			GameObject point = Trigger(Place((i + 1).ToString(), 96, 45 * i + 20));
 			point.tag = "checkPoints";
+			point.AddComponent<CheckPointController_Script>();
 			checkpoints[i] = point.transform;
 		}
 		Trigger(Place("FinishLine", 96, 0)).AddComponent<FinishLineController_Script>();

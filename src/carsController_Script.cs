@@ -88,9 +88,9 @@ public class carsController_Script : MonoBehaviour
 		playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") -1].SetActive(true);
 		// The AI cars are found by their exact object names, and each one is given the same active
 		// player car.
-		GameObject.Find("Enemy_AICar01").GetComponent("AI_Script1").SendMessage("getPlayerCar",playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") -1]);
-		GameObject.Find("Enemy_AICar02").GetComponent("AI_Script").SendMessage("getPlayerCar",playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") -1]);
-		GameObject.Find("Enemy_AICar03").GetComponent("AI_Script2").SendMessage("getPlayerCar",playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") -1]);
+		GameObject.Find("Enemy_AICar01").GetComponent("AI_Script3").SendMessage("getPlayerCar",playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") -1]);
+		GameObject.Find("Enemy_AICar02").GetComponent("AI_Script3").SendMessage("getPlayerCar",playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") -1]);
+		GameObject.Find("Enemy_AICar03").GetComponent("AI_Script3").SendMessage("getPlayerCar",playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") -1]);
 		GameObject.Find("Enemy_AICar04").GetComponent("AI_Script3").SendMessage("getPlayerCar",playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") -1]);
 		GameObject.Find("Enemy_AICar05").GetComponent("AI_Script3").SendMessage("getPlayerCar",playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") -1]);
 

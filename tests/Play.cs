@@ -27,6 +27,16 @@ static class Play
 		Engine.Frame();
 	}
 
+	/// <summary>Level 1 with car 1, from the loading scene to the frame after GO.</summary>
+	public static void Race()
+	{
+		Menu();
+		PlayerPrefs.SetInt("SelectedPlayerCar", 1);
+		PlayerPrefs.SetInt("LevelNumer", 1);
+		Go("loadingScene");
+		Engine.Run(4);
+	}
+
 	public static void Touch(string a, string b) { Engine.Touch(GameObject.Find(a), GameObject.Find(b)); }
 	public static bool Drew(string what) { return Engine.Drawn.Exists(d => d.StartsWith(what)); }
 	public static bool Printed(string what) { return Engine.Lines.Exists(l => l.Contains(what)); }

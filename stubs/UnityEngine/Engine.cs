@@ -84,7 +84,7 @@ namespace UnityEngine
 		static void Each(string message)
 		{
 			foreach (MonoBehaviour b in Live(true))
-				if (b.gameObject.activeInHierarchy)
+				if (b.started && b.gameObject.activeInHierarchy)
 					Call(b, message, null);
 		}
 

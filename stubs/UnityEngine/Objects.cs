@@ -1,6 +1,5 @@
 // Stand-in for Unity's object model (Object, GameObject, Component, Transform, MonoBehaviour, Camera, coroutines).
-// No hierarchy of positions: a Transform's local values are its world values; a parent only gates activity
-// and leads contacts to the body that owns the collider.
+// A parent carries its children's place and activity, and contacts on a child reach the body that owns it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -141,14 +140,16 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 	}
 
+	/// <summary>Local values are relative to the parent; a child moves with it.</summary>
 	public class Transform : Component
 	{
-		public Vector3 position;
-		public Quaternion rotation = Quaternion.identity;
+		public Vector3 localPosition;
+		public Quaternion localRotation = Quaternion.identity;
 		public Transform parent;
-		public Vector3 localPosition { get { return position; } set { position = value; } }
+		public Vector3 position { get { return parent == null ? localPosition : parent.TransformPoint(localPosition); } set { localPosition = parent == null ? value : parent.InverseTransformPoint(value); } }
+		public Quaternion rotation { get { return parent == null ? localRotation : parent.rotation * localRotation; } set { localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value; } }
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value.x, value.y, value.z); } }
-		public Vector3 localEulerAngles { get { return eulerAngles; } set { eulerAngles = value; } }
+		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value.x, value.y, value.z); } }
 		public Vector3 forward { get { return rotation * new Vector3(0, 0, 1); } }
 		public Vector3 up { get { return rotation * new Vector3(0, 1, 0); } }
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * p; }
