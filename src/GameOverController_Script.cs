@@ -82,18 +82,18 @@ public class GameOverController_Script : MonoBehaviour
 		GUI.Box(new Rect(0, 0, 1024, 768), string.Empty, bgLayerStyle);
 		GUI.DrawTexture(new Rect(650, 90, 272, 30), gameOverTexture);
 		GUI.DrawTexture(new Rect(80, 80, 552, 316), resultboardTexture);
-		GUI.Label(new Rect(450, 250, 400, 400), "aa", labelsSyle);
-		GUI.Label(new Rect(450, 310, 200, 200), "aa", labelsSyle);
-		GUI.Label(new Rect(450, 370, 200, 200), "aa", labelsSyle);
-		GUI.Label(new Rect(450, 430, 200, 200), "aa", labelsSyle);
-		GUI.Label(new Rect(450, 490, 200, 200), "aa", labelsSyle);
-		GUI.Label(new Rect(450, 550, 200, 200), "aa", labelsSyle);
-		GUI.Label(new Rect(780, 250, 400, 400), "bb", labelsSyle);
-		GUI.Label(new Rect(780, 310, 200, 200), "bb", labelsSyle);
-		GUI.Label(new Rect(780, 370, 200, 200), "bb", labelsSyle);
-		GUI.Label(new Rect(780, 430, 200, 200), "bb", labelsSyle);
-		GUI.Label(new Rect(780, 490, 200, 200), "bb", labelsSyle);
-		GUI.Label(new Rect(780, 550, 200, 200), "bb", labelsSyle);
+		GUI.Label(new Rect(450, 250, 400, 400), (string)Timer_Script.tempHash[Timer_Script.timePositionArray[0]], labelsSyle);
+		GUI.Label(new Rect(450, 310, 200, 200), (string)Timer_Script.tempHash[Timer_Script.timePositionArray[1]], labelsSyle);
+		GUI.Label(new Rect(450, 370, 200, 200), (string)Timer_Script.tempHash[Timer_Script.timePositionArray[2]], labelsSyle);
+		GUI.Label(new Rect(450, 430, 200, 200), (string)Timer_Script.tempHash[Timer_Script.timePositionArray[3]], labelsSyle);
+		GUI.Label(new Rect(450, 490, 200, 200), (string)Timer_Script.tempHash[Timer_Script.timePositionArray[4]], labelsSyle);
+		GUI.Label(new Rect(450, 550, 200, 200), (string)Timer_Script.tempHash[Timer_Script.timePositionArray[5]], labelsSyle);
+		GUI.Label(new Rect(780, 250, 400, 400), Timer_Script.setTimeFormatforDisplay((float)Timer_Script.timePositionArray[0]), labelsSyle);
+		GUI.Label(new Rect(780, 310, 200, 200), Timer_Script.setTimeFormatforDisplay((float)Timer_Script.timePositionArray[1]), labelsSyle);
+		GUI.Label(new Rect(780, 370, 200, 200), Timer_Script.setTimeFormatforDisplay((float)Timer_Script.timePositionArray[2]), labelsSyle);
+		GUI.Label(new Rect(780, 430, 200, 200), Timer_Script.setTimeFormatforDisplay((float)Timer_Script.timePositionArray[3]), labelsSyle);
+		GUI.Label(new Rect(780, 490, 200, 200), Timer_Script.setTimeFormatforDisplay((float)Timer_Script.timePositionArray[4]), labelsSyle);
+		GUI.Label(new Rect(780, 550, 200, 200), Timer_Script.setTimeFormatforDisplay((float)Timer_Script.timePositionArray[5]), labelsSyle);
 		if (GUI.Button(new Rect(350, 660, 100, 90), string.Empty, restartButtonSyle))
 		{
 			startUpSoundController.SendMessage("playButtonSound");

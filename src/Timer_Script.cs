@@ -47,9 +47,16 @@ public Texture lapTexture;
 public static bool startRace;
 public virtual void Start()
 {
-// Static state outlives the scene, so the name table and race timer are reset on each start.
+// Static state outlives the scene, so the name table, race timer and finish times are reset on each
+// start.
 tempHash.Clear();
 timer=0f;
+player_Timer=0f;
+enemy1_Timer=0f;
+enemy2_Timer=0f;
+enemy3_Timer=0f;
+enemy4_Timer=0f;
+enemy5_Timer=0f;
 // Counts down from 4 s: the label shows 03, 02, 01 (04 only on the first frame), then GO once
 // below 1 s.
 countDown=4f;
