@@ -108,10 +108,7 @@ public class MenuTests
 	[Fact]
 	public void J6_LoadingOpensTheRaceOfTheLevelNumber()
 	{
-		Play.Menu();
-		PlayerPrefs.SetInt("SelectedPlayerCar", 1);
-		PlayerPrefs.SetInt("LevelNumer", 3);
-		Play.Go("loadingScene");
+		Play.Load(3);
 		Assert.Equal("gamePlayScene 3", Engine.Scene);
 	}
 }

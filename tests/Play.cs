@@ -27,13 +27,19 @@ static class Play
 		Engine.Frame();
 	}
 
-	/// <summary>Level 1 with car 1, from the loading scene to the frame after GO.</summary>
-	public static void Race()
+	/// <summary>A level with car 1, through the loading scene to the race's first frame.</summary>
+	public static void Load(int level)
 	{
 		Menu();
 		PlayerPrefs.SetInt("SelectedPlayerCar", 1);
-		PlayerPrefs.SetInt("LevelNumer", 1);
+		PlayerPrefs.SetInt("LevelNumer", level);
 		Go("loadingScene");
+	}
+
+	/// <summary>Level 1, to the frame after GO.</summary>
+	public static void Race()
+	{
+		Load(1);
 		Engine.Run(4);
 	}
 

@@ -9,10 +9,7 @@ public class RaceTests
 	[Fact]
 	public void J7_CountdownThenRaceTimer()
 	{
-		Play.Menu();
-		PlayerPrefs.SetInt("SelectedPlayerCar", 1);
-		PlayerPrefs.SetInt("LevelNumer", 1);
-		Play.Go("loadingScene");
+		Play.Load(1);
 		List<string> countdown = new List<string>();
 		for (int i = 0; i < 200; i++)
 		{

@@ -65,7 +65,7 @@ namespace UnityEngine
 	public static class Physics
 	{
 		/// <summary>The radius each collider is taken to have around its object.</summary>
-		public const float Radius = 1;
+		const float Radius = 1;
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)
 		{

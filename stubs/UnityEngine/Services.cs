@@ -66,15 +66,16 @@ namespace UnityEngine
 		public static void DeleteAll()
 		{
 			Values.Clear();
-			Set(null, null);
+			Save();
 		}
 
 		static void Set(string key, string value)
 		{
-			if (key != null)
-				Values[key] = value;
-			File.WriteAllLines(path, values.Select(p => p.Key + "=" + p.Value));
+			Values[key] = value;
+			Save();
 		}
+
+		static void Save() { File.WriteAllLines(path, values.Select(p => p.Key + "=" + p.Value)); }
 	}
 
 	/// <summary>Set by the host: the mouse in screen pixels (top left is 0,0), keys pressed this frame, axes, tilt.</summary>
