@@ -69,9 +69,13 @@ namespace UnityEngine
 			Save();
 		}
 
+		/// <summary>Written out when a value changes.</summary>
 		static void Set(string key, string value)
 		{
-			Values[key] = value;
+			string old;
+			if (Values.TryGetValue(key, out old) && old == value)
+				return;
+			values[key] = value;
 			Save();
 		}
 
