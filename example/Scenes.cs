@@ -121,7 +121,7 @@ public static class Scenes
 		Transform[] checkpoints = new Transform[CheckPoints];
 		for (int i = 0; i < CheckPoints; i++)
 		{
-			GameObject point = Trigger(Place((i + 1).ToString(), 96, 45 * i + 20));
+			GameObject point = Trigger(Place(i.ToString(), 96, 45 * i + 20));
 			point.tag = "checkPoints";
 			point.AddComponent<CheckPointController_Script>();
 			checkpoints[i] = point.transform;

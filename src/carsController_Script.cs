@@ -97,8 +97,7 @@ public class carsController_Script : MonoBehaviour
 
 
 		checkPointsArray = GameObject.FindGameObjectsWithTag("checkPoints");
-		// The checkpoints are sorted so that checkpoint n sits at index n-1, which
-		// wrongWayIndication relies on.
+		// The checkpoints are sorted by number, which wrongWayIndication relies on.
 		checkPointsArray = SortingGO_Script.SortArray(checkPointsArray);
 
 
@@ -287,9 +286,9 @@ public class carsController_Script : MonoBehaviour
 	
 	public virtual void  wrongWayIndication ()
 	{
-		// player_checkPoint counts from 1, so the last passed checkpoint is at index
-		// player_checkPoint-1. A negative dot product means the car faces more than 90 degrees
-		// away from that checkpoint's forward direction.
+		// Compares with the checkpoint before the last one passed (index player_checkPoint-1).
+		// A negative dot product means the car faces more than 90 degrees away from that
+		// checkpoint's forward direction.
 		if(player_checkPoint > 0 && Vector3.Dot(checkPointsArray[player_checkPoint-1].transform.forward , playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar") -1].transform.forward)<0)
 		{
 			wrongWayText = "Wrong Way";

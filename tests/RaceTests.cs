@@ -44,9 +44,10 @@ public class RaceTests
 		Engine.Frame();
 		Assert.True(Play.Drew("Label \"30\" [890,145"));
 
-		Play.Touch("2", "PlayerCar1");
+		Play.Touch("7", "PlayerCar1");
 		Engine.Click(760, 700);
-		Assert.Equal(Find("3").transform.position, car.transform.position);
+		Assert.Equal(Find("7").transform.position, car.transform.position);
+		Assert.Equal(Find("7").transform.eulerAngles.y, car.transform.eulerAngles.y, 3);
 
 		Engine.Click(970, 390);
 		Assert.Equal(30f, CameraSmoothFollow_Script.distance);
@@ -114,10 +115,10 @@ public class RaceTests
 		Assert.True(Play.Drew("Label \"1/6\""));
 
 		Transform car = Find("PlayerCar1").transform;
-		car.rotation = Find("3").transform.rotation;
+		car.rotation = Find("2").transform.rotation;
 		Engine.Frame();
 		Assert.True(Play.Drew("Label \"\" [380,185"));
-		car.rotation = Find("3").transform.rotation * Quaternion.Euler(0, 180, 0);
+		car.rotation = Find("2").transform.rotation * Quaternion.Euler(0, 180, 0);
 		Engine.Frame();
 		Assert.True(Play.Drew("Label \"Wrong Way\""));
 	}
