@@ -74,13 +74,13 @@ public class PauseController_Script : MonoBehaviour {
 				SoundController_Script.EVolume = StartUpSoundController_Script.buttonSound.volume;
 				SoundController_Script.LVolume = 0;
 			}
-			// Restart leaves paused true; Start in the reloaded scene resets it to false.
 			if((restarted == true )){
 				startUpSoundController.SendMessage("playButtonSound");
 				UnityEngine.Time.timeScale = 1;
 				PlayerCar_Script.disableControls = false;
 				Application.LoadLevel("loadingScene");
 				restarted = false;
+				paused = false;
 				adshow = false;
 				SoundController_Script.EVolume = StartUpSoundController_Script.buttonSound.volume;
 				SoundController_Script.LVolume = 0;

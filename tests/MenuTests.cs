@@ -75,8 +75,17 @@ public class MenuTests
 		Play.Touch("GarageCar1", "GarageTarget2");
 		Assert.False(GameObject.Find("GarageCar1"));
 		Assert.Equal(2, PlayerPrefs.GetInt("SelectedPlayerCar"));
+		for (int car = 2; car < 6; car++)
+		{
+			Play.Touch("GarageCar" + car, "GarageTarget1");
+			Engine.Click(950, 370);
+			Play.Touch("GarageCar" + car, "GarageTarget2");
+		}
 		Engine.Click(890, 700);
 		Assert.Equal("levelScene", Engine.Scene);
+		Play.Go("carGarageScene");
+		Assert.True(GameObject.Find("GarageCar6"));
+		Assert.False(Play.Printed("Exception"));
 	}
 
 	[Fact]

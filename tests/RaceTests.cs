@@ -164,6 +164,11 @@ public class RaceTests
 		Assert.Equal(0.5f, engineSound.volume);
 
 		Engine.Click(970, 280);
+		Engine.Click(490, 440);
+		Assert.Equal("loadingScene", Engine.Scene);
+		Assert.False(PauseController_Script.paused);
+		Engine.Run(4);
+		Engine.Click(970, 280);
 		Engine.Click(760, 440);
 		Engine.Frame();
 		Assert.Equal("mainMenuScene", Engine.Scene);
